@@ -1,0 +1,41 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using server5.Properties;
+
+
+namespace server5
+{
+    /// <summary>
+    /// Interaction logic for Finfobox.xaml
+    /// </summary>
+    public partial class Finfobox : Window
+    {
+        /// <summary>
+        /// Dialog showing a title and a description text; the game's turn timer stays paused from
+        /// construction until the close label is clicked.
+        /// </summary>
+        public Finfobox(string jmeno,string text)
+        {
+            // informace o jedne bunce, co se pouziva na vice mistech
+            InitializeComponent();
+            
+            Title = jmeno;
+            textpopis.Text = text;
+            caplikace.lokalizace(mLclose);
+            // Pausing happens last, after the text is set; only the close label's handler restarts
+            // the timer.
+            caplikace.tahspeedstop();
+        }
+
+        /// <summary>
+        /// Timer restarts before Close so the turn clock resumes even as the window goes away.
+        /// </summary>
+        private void mLclose_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            // zavre se okno this
+            caplikace.tahspeedstart();
+            this.Close();
+        }
+    }
+}

@@ -1,0 +1,86 @@
+namespace server5.moje_komponenty
+{
+    using server5;
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Runtime.CompilerServices;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Input;
+    using System.Windows.Markup;
+    using System.Windows.Media;
+
+    public partial class MU_modul : UserControl, IComponentConnector
+    {
+        private Fspacestation fs;
+        private Fworkshop fw;
+        private int maxlevel;
+        private cmoduldruh moduldruh;
+
+        public MU_modul()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// The module goes to whichever of the workshop and station windows was supplied; if both
+        /// were given, it goes to both.
+        /// </summary>
+        private void mLadd_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            if (this.fw != null)
+            {
+                this.fw.addmodul(this.moduldruh, Convert.ToInt32(this.combolevel.SelectedItem));
+            }
+            if (this.fs != null)
+            {
+                this.fs.addmodul(this.moduldruh, Convert.ToInt32(this.combolevel.SelectedItem));
+            }
+        }
+
+        /// <summary>
+        /// Levels are listed from the highest down, so index 0 selects the maximum. With no
+        /// matching tech, or a tech at level 1, only level 0 is offered. Items are appended, so
+        /// calling this twice duplicates the list.
+        /// </summary>
+        public void nacti(cmoduldruh moduldruh, Fworkshop fw, Fspacestation fs)
+        {
+            this.fw = fw;
+            this.fs = fs;
+            this.moduldruh = moduldruh;
+            ctech citeldruh = (ctech) caplikace.Aktualnihrac.atech.najdi(moduldruh.jmeno);
+            this.maxlevel = 0;
+            if (citeldruh != null)
+            {
+                this.maxlevel = citeldruh.level - 1;
+            }
+            this.ljmeno.Content = moduldruh.jmeno;
+            this.textBlockpoznamka.Text = moduldruh.popis;
+            for (int i = this.maxlevel; i >= 0; i--)
+            {
+                this.combolevel.Items.Add(i);
+            }
+            this.combolevel.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Enabled and disabled states differ only in the red channel of the background; alpha
+        /// stays at 0x69.
+        /// </summary>
+        public bool Enabled_set
+        {
+            set
+            {
+                base.IsEnabled = value;
+                if (value)
+                {
+                    base.Background = new SolidColorBrush(Color.FromArgb(0x69, 0x35, 0x4e, 0x6a));
+                }
+                else
+                {
+                    base.Background = new SolidColorBrush(Color.FromArgb(0x69, 0x99, 0x4e, 0x6a));
+                }
+            }
+        }
+    }
+}
