@@ -53,7 +53,7 @@ namespace server5
         /// after that hull's index. Adding a trade port also swaps the drawing type to the trade
         /// station.
         /// </summary>
-        public void addmodul(string modul, int level)
+        public void addmodul(string modul, int level = 0)
         {
             int index = ((cship) base.aship[0]).druh.index;
             cshipdruh citeldruh = base.Hrac.shipdruh(caplikace.CSPACESTATION + " " + index.ToString());

@@ -5,7 +5,6 @@ using System.Windows.Media.Media3D;
 using nutilitywpf2D;
 using System.Windows.Media;
 
-using kapitan;
 using server5.moje_komponenty;
 #pragma warning disable 1591
 

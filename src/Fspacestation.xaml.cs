@@ -5,10 +5,7 @@ using System.Windows.Input;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Net.Sockets;
 using server5;
-using myclientcorewpfmap01;
 using nutilitywpf2D;
-using nutilitywpf;
-using nbitmapimage;
 using server5.moje_komponenty;
 
 

@@ -160,5 +160,9 @@ namespace server5 {
             // The dialog closes even when the route was rejected.
             this.Close();
         }
+
+        private void mLcancel_MouseDown(object sender, MouseButtonEventArgs e) {
+            this.Close();
+        }
     }
 }

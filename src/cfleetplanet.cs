@@ -121,7 +121,7 @@ namespace server5
                 if (Human)
                 {
                     double r = radar;
-                    dc.DrawEllipse(caplikace.brushradar, null, relativepositioncenter(pos), r, Convert.ToDouble(CRADARKOEFY * r));                    
+                    dc.DrawEllipse(caplikace.brushradar, null, (Point)relativepositioncenter(pos), r, Convert.ToDouble(CRADARKOEFY * r));                    
                 }
             }
         }

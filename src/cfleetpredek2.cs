@@ -207,7 +207,7 @@ namespace server5 {
 			if (cilobjekt != null) {
 				// Merging happens only when the target fleet is Human and is closer than 25.
 				if (cilobjekt is cfleet) if (cilobjekt.Human) {
-					if (vzdalenost(this, cilobjekt) < 25) {
+					if (vzdalenost(cilobjekt) < 25) {
 						// Ships are moved one at a time, always taking the first ship of this
 						// fleet, because transfership removes it from aship and a foreach over a
 						// list that changed cannot continue. The loop stops at the first refused

@@ -20,7 +20,6 @@ using System.IO;
 
 namespace server5
     {
-    public enum TypZprava { Manual1,Manual2,NewGame,Ahoj,Start};
 
     /// <summary>
     /// Interaction logic for fmenu.xaml

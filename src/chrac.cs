@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.OleDb;
 using System.Windows.Media;
 using System.Windows;
-using nutilityservice;
 using nutilitywpf2D;
 
 

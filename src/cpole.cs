@@ -4,7 +4,6 @@ using System.Collections;
 using System.Xml.Linq;
 using System.Windows;
 using System.Windows.Media;
-using nutilitywpf;
 using nutilitywpf2D;
 
 namespace server5

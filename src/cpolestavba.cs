@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using nutilitywpf;
 using nutilitywpf2D;
 
 namespace server5

@@ -254,7 +254,7 @@ namespace server5
         /// <param name="index"></param>
         /// <param name="jmeno"></param>
         /// <param name="typ"></param>
-        public cshipdruh(int index, string jmeno, TypStrojeObec typ) :
+        public cshipdruh(int index, string jmeno, TypStrojeObec typ = TypStrojeObec.Spaceship) :
             base(index, jmeno)
         {
             // Picks the initial class from the type; trida stays unset if no loaded class of that
@@ -289,7 +289,7 @@ namespace server5
         /// <param name="jmeno"></param>
         /// <param name="level"></param>
         /// <returns></returns>
-        public cmodul addmodul(string jmeno, int level)
+        public cmodul addmodul(string jmeno, int level = 0)
         {
             cmodul m = new cmodul(amodul.createindex(), jmeno, level);
             amodul.Add(m);

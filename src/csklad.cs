@@ -2,7 +2,6 @@ using System;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows;
-using nutilitywpf;
 using nutilitywpf2D;
 
 namespace server5

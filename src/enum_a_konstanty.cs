@@ -1,7 +1,6 @@
 using WMPLib;
 using System.Windows;
 using System.Windows.Media; // kvuli stinovani
-using Moj_knihovna;
 using System.Windows.Controls;
 using server5.Properties;
 using FirebirdSql.Data.FirebirdClient;

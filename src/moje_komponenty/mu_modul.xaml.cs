@@ -43,7 +43,7 @@ namespace server5.moje_komponenty
         /// matching tech, or a tech at level 1, only level 0 is offered. Items are appended, so
         /// calling this twice duplicates the list.
         /// </summary>
-        public void nacti(cmoduldruh moduldruh, Fworkshop fw, Fspacestation fs)
+        public void nacti(cmoduldruh moduldruh, Fworkshop fw, Fspacestation fs = null)
         {
             this.fw = fw;
             this.fs = fs;

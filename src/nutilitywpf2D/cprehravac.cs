@@ -12,6 +12,17 @@ namespace nutilitywpf2D
 
         string puvodni_hudba;
         string adr;
+
+        public cprehravac(string adr, string soubor)
+        {
+            this.adr = adr;
+            puvodni_hudba = "hudba.wav";
+            wmp = new WindowsMediaPlayer();
+            wmp.PlayStateChange += wmp_PlayStateChange;
+            cestakomplet(soubor);
+            wmp.controls.play();
+        }
+
        public string URL
         {
             get { return wmp.URL; }
