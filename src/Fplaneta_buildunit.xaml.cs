@@ -67,6 +67,11 @@ namespace server5
             this.mU_unit_info1.nacti(this.shipdruh, null, turns);
         }
 
+        private void mLBuild_MouseUp(object sender, MouseButtonEventArgs e)
+        {
+            this.grid1_MouseDoubleClick(this.grid1, e);
+        }
+
         private void mLclose_MouseUp(object sender, MouseButtonEventArgs e)
         {
             base.Close();

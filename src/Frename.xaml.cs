@@ -33,6 +33,11 @@ namespace server5
         }
 
 
+        private void mLclose_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            this.Close();
+        }
+
         private void mLok_MouseDown(object sender, MouseButtonEventArgs e)
         {
             prejmenovani();

@@ -606,6 +606,9 @@ namespace server5
                 {
                     if (jmeno == caplikace.CBUTTONDESIGN)
                     {
+                        Fworkshop f = new Fworkshop();
+                        f.Owner = caplikace.fhlavni;
+                        f.ShowDialog();
                     }
                 }
             }
