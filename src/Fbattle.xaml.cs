@@ -43,10 +43,9 @@ namespace server5 {
         }
 
         private void Window_MouseDown(object sender, MouseButtonEventArgs e) {
-            // click is called twice, once to test and once to fetch, so it must return the same
-            // unit for the same event.
-            if (mapabattle.click(e) != null) {
-                mU_unit_info1.nacti(mapabattle.click(e), mapabattle.Shipdamageinfo, 0);
+            cshipdruh druh = mapabattle.click(e);
+            if (druh != null) {
+                mU_unit_info1.nacti(druh, mapabattle.Shipdamageinfo, 0);
                 mU_unit_info1.Visibility = Visibility.Visible;
             } else {
                 mU_unit_info1.Visibility = Visibility.Hidden;

@@ -83,8 +83,8 @@ namespace server5 {
             /* presun planet*/
             int indexpresunuplanet = 0;
             int index = 0;
-            // Planets come first, then stations; both index counters restart at 0, so a station
-            // preselection picks a position among the planets.
+            // Planets come first, then stations; the index counts on through both, so it is the
+            // position in the combined list.
             mujarraylist planetastationlist = new mujarraylist();
             mujarraylistmap planetlist = caplikace.mapa.listplanet(hrac);
             foreach (cplanet planeta in planetlist) {
@@ -93,7 +93,6 @@ namespace server5 {
                     indexpresunuplanet = index;
                 index++;
             }
-            index = 0;
             // Stations are always taken from the human player's fleets, not from hrac.
             foreach (cfleetpredek predek in caplikace.Humanhrac.afleet) {
                 if (predek is cspacestation) {

@@ -252,7 +252,7 @@ namespace server5 {
 			}
 			if (constructorinfleet() != null) {
 				if (constructionstationrange() >= 100) contextmenu.Items.Add(contextitem("mstationconstruct", "Construct spacestation", Brushes.LimeGreen)); else contextmenu.Items.Add(contextitem("mstationconstruct", "Construct spacestation", caplikace.brushcontext));
-				if (constructionupgradeinrange() != null) contextmenu.Items.Add(contextitem("mstationupgrade", "Upgrade spacestation " + constructionupgradeinrange(), Brushes.LimeGreen)); else contextmenu.Items.Add(contextitem("mstationupgrade", "Upgrade spacestation", caplikace.brushcontext));
+				if (constructionupgradeinrange() != null) contextmenu.Items.Add(contextitem("mstationupgrade", "Upgrade spacestation " + constructionupgradeinrange().jmeno, Brushes.LimeGreen)); else contextmenu.Items.Add(contextitem("mstationupgrade", "Upgrade spacestation", caplikace.brushcontext));
 
 			}
 			// More than the four fixed items means a colonize or construction entry was added, so
@@ -507,7 +507,7 @@ namespace server5 {
 		public override bool tah() {
 
 			cplanet p;
-			base.tah();
+			bool rt = base.tah();
 			if (!Human) {
 				p = nearestplanethabitable();
 				if (p != null) {
@@ -558,8 +558,8 @@ namespace server5 {
 			}
 			cilok();
 			Visible = false;
-			// base.tah is called a second time here; repairs depend on its result.
-			if (base.tah()) {
+			// Repairs depend on the result of base.tah.
+			if (rt) {
 				if (Human) {
 					foreach (cship s in aship) {
 						if (nearplanetshipyard()) {

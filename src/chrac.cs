@@ -410,11 +410,9 @@ namespace server5
             {
                 if (f is cspacestation)
                 {
-                    historie[ipole].trade_spaceship = historie[ipole].trade_spaceship + ((cspacestation)f).Trade;
-                    // This adds the running trade_spaceship total on every station, not just this
-                    // station's trade, so with stations trading 10 and 20 the income gets 10 + 30
-                    // = 40 while the history field shows 30.
-                    income = income + historie[ipole].trade_spaceship;
+                    int trade = ((cspacestation)f).Trade;
+                    historie[ipole].trade_spaceship = historie[ipole].trade_spaceship + trade;
+                    income = income + trade;
                 }
             }
             historie[ipole].costbuilding = this.costbuild();
@@ -756,8 +754,7 @@ namespace server5
         }
         public void newfleettrade(Vector poloha, cgmapobject start, cgmapobject cil, cship ship, csurovinadruh surovinadruh,   int pocet   )
         {
-            // The index comes from afleet although the trade fleet is stored in atradefleet.
-            int iindex = afleet.createindex();
+            int iindex = atradefleet.createindex();
             cfleettrade fl = new cfleettrade(iindex, poloha.X + 10, poloha.Y + 10, "Trade fleet " + index.ToString() + "_" + iindex.ToString(), civilizace.tradefleet(), this, (cfleetplanet)start, (cfleetplanet)cil, surovinadruh, pocet);
             fl.addship(ship);
             atradefleet.Add(fl);

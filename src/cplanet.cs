@@ -281,8 +281,8 @@ namespace server5
             }
         }
         /// <summary>
-        /// Unhappy is colonysize, plus the distance penalty flipped to positive, plus the negative
-        /// government term.
+        /// Unhappy is colonysize, plus the distance penalty and the government shortfall, both
+        /// flipped to positive.
         /// </summary>
         private int Unhappy_get
         {
@@ -290,8 +290,8 @@ namespace server5
             {
                 int h2 = -1 * Happy_vzdalenost_get;
                 if (h2 < 0) h2 = 0;
-                int h3 = Happy_government_get;
-                if (h3 > 0) h3 = 0;
+                int h3 = -1 * Happy_government_get;
+                if (h3 < 0) h3 = 0;
                 //přehuštění osadníků
                 int h1 = colonysize;
                 return h1 + h2 + h3;
@@ -1430,8 +1430,8 @@ namespace server5
                 if ((h - uh) < -1)
                 {
                     okupace((chrac)caplikace.ahrac.najdi("Rebels"));
-                    cfleet c=hrac.newfleet(position.X, position.Y, new cship[] { });
-                    c.addship(hrac.shipnew("Acula"));
+                    cfleet c=Hrac.newfleet(position.X, position.Y, new cship[] { });
+                    c.addship(Hrac.shipnew("Acula"));
                     caplikace.reportadd(jmeno, null, "Revoluce. Rebelové svrhli mistní představitele státní moci a nastolili vlastní vládu.");
                 }
             }

@@ -482,7 +482,7 @@ namespace server5
 				if (p.druh.jmeno == jmenostavby)
 				{
 					poradi = p.index;
-					apolestavba.Remove(p);
+					p.demolice(apole, apolestavba);
 					break;
 				}
 			}

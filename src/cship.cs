@@ -136,9 +136,8 @@ namespace server5
         /// <param name="shipyard"></param>
         public void repair(bool shipyard)
         {
-            // druh.repair returns a negative amount, so subtracting it reduces damage, floored at
-            // 0.
-            damage -= druh.repair(shipyard);
+            // druh.repair returns a negative amount, so adding it reduces damage, floored at 0.
+            damage += druh.repair(shipyard);
             if (damage < 0) damage = 0;
         }
 

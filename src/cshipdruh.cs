@@ -540,8 +540,8 @@ namespace server5
         /// <returns></returns>
         public int repair(bool shipyard)
         {
-            // Values are negative because the caller subtracts them: 2 points of damage repaired
-            // per turn, or 40 for spaceships in a shipyard.
+            // Values are negative because the caller adds them to the damage: 2 points of damage
+            // repaired per turn, or 40 for spaceships in a shipyard.
             int repairpower = -2;
             if (trida.Spaceship)
             {

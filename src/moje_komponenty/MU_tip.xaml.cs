@@ -32,7 +32,7 @@ namespace server5.moje_komponenty
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
             {
             textpopis.Width = Width - 10;
-            textpopis.Height = Width - 35;
+            textpopis.Height = Height - 35;
             }
         }
     }
