@@ -14,22 +14,25 @@ namespace server5.moje_komponenty
             set { Content = value; }
         }
 
-        /// <summary>
-        /// Enabled and disabled states differ only in the red channel of the background, as in MU_modul.
-        /// </summary>
         public bool Enabled_set
         {
-            set
+            set { enabled_set(this, value); }
+        }
+
+        /// <summary>
+        /// Enabled and disabled states differ only in the red channel of the background; alpha
+        /// stays at 0x69. MU_modul shows its state the same way.
+        /// </summary>
+        public static void enabled_set(Control control, bool value)
+        {
+            control.IsEnabled = value;
+            if (value)
             {
-                base.IsEnabled = value;
-                if (value)
-                {
-                    base.Background = new SolidColorBrush(Color.FromArgb(0x69, 0x35, 0x4e, 0x6a));
-                }
-                else
-                {
-                    base.Background = new SolidColorBrush(Color.FromArgb(0x69, 0x99, 0x4e, 0x6a));
-                }
+                control.Background = new SolidColorBrush(Color.FromArgb(0x69, 0x35, 0x4e, 0x6a));
+            }
+            else
+            {
+                control.Background = new SolidColorBrush(Color.FromArgb(0x69, 0x99, 0x4e, 0x6a));
             }
         }
     }

@@ -63,23 +63,11 @@ namespace server5.moje_komponenty
             this.combolevel.SelectedIndex = 0;
         }
 
-        /// <summary>
-        /// Enabled and disabled states differ only in the red channel of the background; alpha
-        /// stays at 0x69.
-        /// </summary>
         public bool Enabled_set
         {
             set
             {
-                base.IsEnabled = value;
-                if (value)
-                {
-                    base.Background = new SolidColorBrush(Color.FromArgb(0x69, 0x35, 0x4e, 0x6a));
-                }
-                else
-                {
-                    base.Background = new SolidColorBrush(Color.FromArgb(0x69, 0x99, 0x4e, 0x6a));
-                }
+                MLabelTlacitko.enabled_set(this, value);
             }
         }
     }
