@@ -12,6 +12,8 @@ namespace server5 {
 
         public Ffleet(cfleetpredek fleet) {
             InitializeComponent();
+            // The clock stands while the window is open, so no tick removes what is moved here.
+            caplikace.tahspeedstop();
             this.fleet = fleet;
             partner = fleet.nearfleetfriendly();
             if ((partner == null) && (fleet is cfleet))
@@ -49,6 +51,10 @@ namespace server5 {
 
         private void listView2_MouseDoubleClick(object sender, MouseButtonEventArgs e) {
             presun(partner, fleet, listView2.SelectedItem);
+        }
+
+        private void Window_Closed(object sender, System.EventArgs e) {
+            caplikace.tahspeedstart();
         }
     }
 }
