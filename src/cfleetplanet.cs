@@ -374,8 +374,8 @@ namespace server5
         }
         /// <summary>
         /// Takes up to pocet units of the matching resource out of storage and returns the amount
-        /// actually taken, which is limited by the stock. If no resource of that kind is present,
-        /// it returns 0.
+        /// actually taken, which is limited by the stock and by the export limit, when one is set.
+        /// If no resource of that kind is present, it returns 0.
         /// </summary>
         public int nakladkanalod(int pocet, csurovinadruh surovinadruh)
         {
@@ -383,6 +383,7 @@ namespace server5
             foreach (csurovina s in asurovina)
                 if (s.surovinadruh.Index == surovinadruh.Index)
                 {
+                    if ((s.exportlimit > 0) && (pocet > s.exportlimit)) pocet = s.exportlimit;
                     if (s.Pocet < pocet)
                     {
                         nalozeno = s.Pocet;

@@ -46,6 +46,23 @@ namespace server5 {
 		}
 		public virtual void kreslifleetscreen(DrawingContext dc, Ffleet f, cfleetplanet fp) { }
 
+		public override Typerroraddship transfership(cfleetplanet fleetpuv, cship ship) {
+			// addship runs first; the ship leaves the source fleet only after it was accepted, so
+			// a refused ship stays where it was.
+			Typerroraddship rt = this.addship(ship);
+			if (rt == Typerroraddship.OK) {
+				fleetpuv.aship.Remove(ship);
+				radarrange();
+			}
+			else {
+				if (rt == Typerroraddship.Maxfleet) MessageBox.Show("Vaše technologická úroveň v oblasti navigace neumožňuje sestavit flotilu větší než " + caplikace.Aktualnihrac.sciencelevel(caplikace.CTECHFLEETSIZE) + " lodí!, Orientujte se na výzkum \'Fleet navigation\'.", "Hlášení!");
+				if (rt == Typerroraddship.Spacestationfleet) MessageBox.Show("Do vesmirné stanice lze umístit pouze stíhačky.", "Hlášení!");
+				if (rt == Typerroraddship.Spacestationnomove) MessageBox.Show("Vesmírnou stanici nelze přemísťovat!", "Hlášení!");
+			}
+			return rt;
+
+		}
+
 
 		protected override void radarrange() {
 			radar = 0;
@@ -150,23 +167,6 @@ namespace server5 {
 			}
 			else return Typerroraddship.Spacestationnomove;
 
-
-		}
-
-		public override Typerroraddship transfership(cfleetplanet fleetpuv, cship ship) {
-			// addship runs first; the ship leaves the source fleet only after it was accepted, so
-			// a refused ship stays where it was.
-			Typerroraddship rt = this.addship(ship);
-			if (rt == Typerroraddship.OK) {
-				fleetpuv.aship.Remove(ship);
-				radarrange();
-			}
-			else {
-				if (rt == Typerroraddship.Maxfleet) MessageBox.Show("Vaše technologická úroveň v oblasti navigace neumožňuje sestavit flotilu větší než " + caplikace.Aktualnihrac.sciencelevel(caplikace.CTECHFLEETSIZE) + " lodí!, Orientujte se na výzkum \'Fleet navigation\'.", "Hlášení!");
-				if (rt == Typerroraddship.Spacestationfleet) MessageBox.Show("Do vesmirné stanice lze umístit pouze stíhačky.", "Hlášení!");
-				if (rt == Typerroraddship.Spacestationnomove) MessageBox.Show("Vesmírnou stanici nelze přemísťovat!", "Hlášení!");
-			}
-			return rt;
 
 		}
 

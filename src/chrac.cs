@@ -623,14 +623,13 @@ namespace server5
             // Year-end work runs only on the year-end tick; fleets move on every call.
             if (caplikace.Tah_konecroku)
             {
+                foreach (cplanet p in caplikace.mapa.aplanet)
+                    if (p.Idciv == index)
+                    {
+                        p.tah(this);
+                    }
                 if (human)
                 {
-                    foreach (cplanet p in caplikace.mapa.aplanet)
-                        if (p.Idciv == index)
-                        {
-                            p.tah(this);
-                        }
-
                     int score = sciencecalc();
                     foreach (ctech t in atech)
                     {
