@@ -192,21 +192,14 @@ namespace server5
         }
 
         /// <summary>
-        /// veplne starts as free storage: capacity minus all stored amounts. On a turn each
-        /// resource's tah receives the space left and returns what remains, so resources earlier in
-        /// the list fill storage first.
+        /// veplne starts at the capacity. On a turn each resource's tah receives the space left
+        /// and returns what remains, so resources earlier in the list fill storage first.
         /// </summary>
         private void prepoctisuroviny(bool tah)
         {
             this.skladspoctikapacitu();
             int veplne = base.skladkapacita;
             IEnumerator enumerator = base.asurovina.GetEnumerator();
-            while (enumerator.MoveNext())
-            {
-                csurovina current = (csurovina) enumerator.Current;
-                veplne -= current.Pocet;
-            }
-            enumerator = base.asurovina.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 csurovina current = (csurovina) enumerator.Current;

@@ -160,9 +160,10 @@ namespace server5
             {
                 utility.pohyb(ref base.position, base.cil, ((cship) base.aship[0]).druh.Speed);
             }
-            // Within 25 units of the loading point the fleet turns around and takes whatever
-            // nakladkanalod hands over, which can be less than planned.
-            if (base.vzdalenost(this.nakladka) < 25.0)
+            // Within 25 units of the loading point, while still heading there, the fleet turns
+            // around and takes whatever nakladkanalod hands over, which can be less than planned;
+            // so it loads once per visit.
+            if ((base.vzdalenost(this.nakladka) < 25.0) && (base.cilobjekt != this.vykladka))
             {
                 this.nacticil(this.vykladka);
                 this.pocetsurovin = 0;

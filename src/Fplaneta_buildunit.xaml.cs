@@ -52,19 +52,20 @@ namespace server5
         private void grid1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             DataGrid grid = sender as DataGrid;
-            this.shipdruh = (cshipdruh) grid.SelectedCells[0].Item;
+            // Only shown: a unit is chosen by a double click or Build, not by the highlighted row.
+            cshipdruh shipdruh = (cshipdruh) grid.SelectedCells[0].Item;
             int turns;
             // Ground units use the planet's plain production; everything else uses production with
             // the shipyard bonus.
-            if (this.shipdruh.trida.Ground)
+            if (shipdruh.trida.Ground)
             {
-                turns = this.shipdruh.turns(this.planeta.produkce());
+                turns = shipdruh.turns(this.planeta.produkce());
             }
             else
             {
-                turns = this.shipdruh.turns(this.planeta.produkce_shipyardbonus());
+                turns = shipdruh.turns(this.planeta.produkce_shipyardbonus());
             }
-            this.mU_unit_info1.nacti(this.shipdruh, null, turns);
+            this.mU_unit_info1.nacti(shipdruh, null, turns);
         }
 
         private void mLBuild_MouseUp(object sender, MouseButtonEventArgs e)

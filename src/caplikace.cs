@@ -477,17 +477,7 @@ namespace server5
         public static void deserialize()
         {
             BinaryFormatter formater = new BinaryFormatter();
-            FileStream hrac = new FileStream(adresar + "planets", FileMode.Open);
-            try
-            {
-                mapa.aplanet = (mujarraylistmap)formater.Deserialize(hrac);
-            }
-            finally
-            {
-                hrac.Close();
-            }
-
-            hrac = new FileStream(adresar + "tah", FileMode.Open);
+            FileStream hrac = new FileStream(adresar + "tah", FileMode.Open);
             try
             {
                  tahpocet = Convert.ToInt32(formater.Deserialize(hrac));
@@ -500,19 +490,8 @@ namespace server5
 
         public static void serialize()
         {
-            FileStream hrac = new FileStream(adresar + "planets", FileMode.Create);
+            FileStream hrac = new FileStream(adresar + "tah", FileMode.Create);
             BinaryFormatter formater = new BinaryFormatter();
-
-            try
-            {
-                formater.Serialize(hrac, mapa.aplanet);
-            }
-            finally
-            {
-                hrac.Close();
-            }
-
-            hrac = new FileStream(adresar + "tah", FileMode.Create);
             try
             {
                 formater.Serialize(hrac, tahpocet);

@@ -208,6 +208,10 @@ namespace server5 {
 				// Merging happens only when the target fleet is Human and is closer than 25.
 				if (cilobjekt is cfleet) if (cilobjekt.Human) {
 					if (vzdalenost(cilobjekt) < 25) {
+						// The target is cleared before the ships move, so a refusal, whose message
+						// lets the clock tick on, is not tried again.
+						cfleet cilfleet = (cfleet)cilobjekt;
+						cilobjekt = null;
 						// Ships are moved one at a time, always taking the first ship of this
 						// fleet, because transfership removes it from aship and a foreach over a
 						// list that changed cannot continue. The loop stops at the first refused
@@ -215,13 +219,12 @@ namespace server5 {
 						while (aship.Count > 0) {
 							bool presunuto = false;
 							foreach (cship c in this.aship) {
-								presunuto = ((cfleet)cilobjekt).transfership(this, c) == Typerroraddship.OK;
+								presunuto = cilfleet.transfership(this, c) == Typerroraddship.OK;
 								break;
 							}
 							if (!presunuto) break;
 						}
-						((cfleet)cilobjekt).kapacitakontrola();
-						cilobjekt = null;
+						cilfleet.kapacitakontrola();
 					}
 				}
 			}
@@ -280,6 +283,7 @@ namespace server5 {
 				fl.ShowDialog();
 			}
 			if (((System.Windows.Controls.MenuItem)sender).Name == "mstop") {
+				cilobjekt = null;
 				cil = position;
 				caplikace.mapa.kresli();
 			}
@@ -557,7 +561,6 @@ namespace server5 {
 				utility.pohyb(ref position, cil, speed());
 			}
 			cilok();
-			Visible = false;
 			// Repairs depend on the result of base.tah.
 			if (rt) {
 				if (Human) {

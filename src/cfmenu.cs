@@ -149,7 +149,11 @@ namespace server5
             caplikace.ahrac.Clear();
             try
                 {
-                caplikace.ahrac = (mujarraylist)formatter.Deserialize(stream);
+                // The players and the planets are one object graph, so each planet's owner is
+                // the player in ahrac.
+                object[] hra = (object[])formatter.Deserialize(stream);
+                caplikace.ahrac = (mujarraylist)hra[0];
+                caplikace.mapa.aplanet = (mujarraylistmap)hra[1];
                 }
             finally
                 {                
@@ -168,7 +172,7 @@ namespace server5
             IFormatter formatter = new BinaryFormatter();
             try
                 {  
-                formatter.Serialize(stream, caplikace.ahrac);  
+                formatter.Serialize(stream, new object[] { caplikace.ahrac, caplikace.mapa.aplanet });
                 }
             finally
                 { 

@@ -236,7 +236,7 @@ namespace server5
         }
         public void najdiobjekt(cfleetpredek mapobjekt) 
         {
-            if (mapobjekt != null) this.aktualniobjekt = mapobjekt;
+            if (mapobjekt != null) this.Aktualniobjekt = mapobjekt;
             if (mapobjekt != null)
             {
 
@@ -245,7 +245,7 @@ namespace server5
             }
             else
             {
-                this.aktualniobjekt = null;
+                this.Aktualniobjekt = null;
             }
             kresli();
         }

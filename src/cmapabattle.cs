@@ -258,7 +258,9 @@ namespace server5
 
                         foreach (cbattlekolekce i1 in abkolekce2)
                         {
-                            if (i1.clicktarget(pos))
+                            // Target marks exist only while a group is selected; without one the
+                            // enemy group is found by its own cells.
+                            if (location == null ? i1.clicksound(pos) : i1.clicktarget(pos))
                             {
                                 // location holds the group selected before this click. Without
                                 // one, clicking an enemy only shows its info; with one, the

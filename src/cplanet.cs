@@ -99,8 +99,8 @@ namespace server5
         private int vzdalenostodstar;
         private bool zona_zivota;
         /// <summary>
-        /// Adds the planet kind's base value, 20 for the habitable zone, the overcrowding term and
-        /// the surface buildings, then clamps to 0–100. For example, 40 + 20 + 0 + 50 = 110 is
+        /// Adds the planet kind's base value, 20 for the habitable zone and the surface buildings,
+        /// less the overcrowding penalty, then clamps to 0–100. For example, 40 + 20 + 0 + 50 = 110 is
         /// shown as 100.
         /// </summary>
         public int Terraform_get
@@ -109,7 +109,7 @@ namespace server5
             {
                 int t = druh.terraform;
                 if (zona_zivota) t += 20;//bonus za planetu v obyvatelné zoně
-                t += Terraform_prelidneni + terenmapa.vypocet(TypParametru.Terraform, this);
+                t += terenmapa.vypocet(TypParametru.Terraform, this) - Terraform_prelidneni;
                 if (t > 100) t = 100;
                 if (t < 0) t = 0;
                 return t;
@@ -1081,7 +1081,7 @@ namespace server5
         public void shipbuild_hurry()
         {
             shipbuild.hurry(Hrac);
-            shipbuild_hotov();
+            if (shipbuild.Hotovo) shipbuild_hotov();
             caplikace.mapa.kresli();
         }
         /// <summary>
@@ -1194,7 +1194,7 @@ namespace server5
             }
             if (Happy_government_get < 0)
             {
-                d = new cdruh(Happy_government_get, "Overexpanding", caplikace.obrunhappy);
+                d = new cdruh(Math.Abs(Happy_government_get), "Overexpanding", caplikace.obrunhappy);
                 ad.Add(d);
             }
             Fplaneta_info ktg = new Fplaneta_info(ad, TypParametru.Terraform_minus);
@@ -1459,7 +1459,8 @@ namespace server5
                     skladkapacita = item.tah(skladkapacita);
                 }
             }
-            terenmapa.vypocet(TypParametru.Sklad, this);
+            // skladkapacita keeps the total capacity, which deliveries read.
+            skladkapacita = terenmapa.vypocet(TypParametru.Sklad, this);
             terenmapa.testsurovina(this.asurovina);
             return skladkapacita;
         }

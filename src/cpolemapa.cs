@@ -252,6 +252,8 @@ namespace server5
 			int i = 0;
 			cpolestavba stavba;
 
+            // Every flag is cleared first, so the passes rebuild the assignment from scratch.
+			foreach (object o in apolestavba) ((cpolestavba)o).Obsazeno = false;
             //obsazeni na palaci
 			foreach (object o in apolestavba)
             {
@@ -263,12 +265,9 @@ namespace server5
 			foreach (object o in apolestavba)
 			{
 				stavba = (cpolestavba)o;
-				// Every flag is cleared here before food buildings are re-staffed, so this pass
-				// rebuilds the assignment from scratch.
-				stavba.Obsazeno = false;
-				if (stavba.Hotovo_a_lzeobsadit)
+				if (stavba.Hotovo_a_lzeobsadit && !stavba.Obsazeno)
 				{
-					if (stavba.Food_get > 0)
+					if (stavba.druh.Food_get > 0)
 						if (i < colonysize)
 						{
 							stavba.Obsazeno = true; i++;
