@@ -100,8 +100,8 @@ namespace server5
         private bool zona_zivota;
         /// <summary>
         /// Adds the planet kind's base value, 20 for the habitable zone and the surface buildings,
-        /// less the overcrowding penalty, then clamps to 0–100. For example, 40 + 20 + 0 + 50 = 110 is
-        /// shown as 100.
+        /// less the overcrowding penalty, then clamps to 0–100. For example, 40 + 20 + 50 - 0 = 110
+        /// is shown as 100.
         /// </summary>
         public int Terraform_get
         {
