@@ -516,7 +516,7 @@ namespace server5
 
             // pokud je index za posledním tak se zvýší o rok 
             // !!! pozor je ale od tahu nerozhodě -1
-            if (ihrac == ahrac.Count - 1)
+            if (ihrac >= ahrac.Count)
             {
                 ihrac = 0; // pokud je konec
             }
@@ -629,7 +629,7 @@ namespace server5
         public static string lokalizace(string jmeno)
         {
             string lokalizace = jmeno;
-            if (jazyk == TypJazyk.czech) lokalizace = lokalizace_cz.ResourceManager.GetString(jmeno);
+            if (jazyk == TypJazyk.czech) lokalizace = lokalizace_cz.ResourceManager.GetString(jmeno) ?? jmeno;
             return lokalizace;
         }
 

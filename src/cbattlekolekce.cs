@@ -589,8 +589,9 @@ namespace server5
                             apolecil.Add(loop);
                         }
                         // pohyb commits the move only when the gathered cells match the group's
-                        // size and polecil is set; otherwise the group stays where it is.
-                        this.pohyb(null);
+                        // size and polecil is set; otherwise the group stays where it is and the
+                        // gathered target is cleared.
+                        if (!this.pohyb(null)) polecilclear();
                     }
                 }
             }

@@ -308,15 +308,15 @@ namespace server5
             }
         }
         /// <summary>
-        /// Ellipse test with half-axes radarrange and 0.45 × radarrange. The X distance uses centre
-        /// positions, but the Y distance uses top-left positions. A radar of 0 divides by zero,
+        /// Ellipse test with half-axes radarrange and 0.45 × radarrange between centre positions. A
+        /// radar of 0 divides by zero,
         /// which yields infinity or NaN and fails the test.
         /// </summary>
         private bool vzdalenostelipsa(cgmapobject o, long radarrange)
         {
             double dlouhaosa = radarrange;
             double kratkaosa = radarrange * CRADARKOEFY;
-            if ((Math.Pow(o.Positioncenter_get.X - this.Positioncenter_get.X, 2) / (dlouhaosa * dlouhaosa)) + (Math.Pow(o.position.Y - position.Y, 2) / (kratkaosa * kratkaosa)) <= 1)
+            if ((Math.Pow(o.Positioncenter_get.X - this.Positioncenter_get.X, 2) / (dlouhaosa * dlouhaosa)) + (Math.Pow(o.Positioncenter_get.Y - this.Positioncenter_get.Y, 2) / (kratkaosa * kratkaosa)) <= 1)
                 return true;
             else
                 return false;

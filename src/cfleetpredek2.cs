@@ -258,9 +258,9 @@ namespace server5 {
 				if (constructionupgradeinrange() != null) contextmenu.Items.Add(contextitem("mstationupgrade", "Upgrade spacestation " + constructionupgradeinrange().jmeno, Brushes.LimeGreen)); else contextmenu.Items.Add(contextitem("mstationupgrade", "Upgrade spacestation", caplikace.brushcontext));
 
 			}
-			// More than the four fixed items means a colonize or construction entry was added, so
+			// More than the five fixed entries means a colonize or construction entry was added, so
 			// a separator is placed before Rename.
-			if (contextmenu.Items.Count > 4) contextmenu.Items.Add(new System.Windows.Controls.Separator());
+			if (contextmenu.Items.Count > 5) contextmenu.Items.Add(new System.Windows.Controls.Separator());
 			contextmenu.Items.Add(contextitem("mrename", "Rename", caplikace.brushcontext));
 			contextmenu.IsOpen = true;
 		}

@@ -522,7 +522,7 @@ namespace server5
                 {
                     cstar s;
                     s = (cstar)caplikace.mapa.astar.najdi("Alfa");
-                    if ((s.position.X - pos.X > -100) && (s.position.X - pos.X < 100))
+                    if ((s.position.X - pos.X > -150) && (s.position.X - pos.X < 150))
                         if (utility.delka(new Point(pos.X, pos.Y), new Point(s.position.X, s.position.Y)) < 150)
                         {
  

@@ -58,7 +58,9 @@ namespace server5
             obrbackground = new BitmapImage();            
             obrbackground.BeginInit();
             obrbackground.StreamSource = fs;
+            obrbackground.CacheOption = BitmapCacheOption.OnLoad;
             obrbackground.EndInit();
+            fs.Close();
             position = new Vector(0, 0);
             this.Aktualniobjekt = null;
             timerposunmapy.Interval = TimeSpan.FromMilliseconds(14);

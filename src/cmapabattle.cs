@@ -63,7 +63,7 @@ namespace server5
                     backworker.DoWork += new DoWorkEventHandler(backworker_DoWork);
                     dispatcherTimer.Tick += new EventHandler(dispatcherTimer_Tick);
                     fbattle.lhracA.Content = fleet1.Hrac.civilizaceget;
-                    fbattle.lhracB.Content = fleet2.Hrac.civilizaceget;
+                    if (fleet2 != null) fbattle.lhracB.Content = fleet2.Hrac.civilizaceget;
 
                     this.typpole = typpole;
 
@@ -421,9 +421,15 @@ namespace server5
 
                 public void endturn()
                 {
-                    // endgame may close the window here, and then no enemy group is chosen.
+                    // endgame may close the window here, and then no enemy group is chosen and
+                    // the timer stops.
                     tah = 0;
-                    if (!endgame())
+                    if (endgame())
+                    {
+                        tah = -1;
+                        dispatcherTimer.Stop();
+                    }
+                    else
                     {
 
                     // Enemy groups take turns in list order. With one group left, it is used

@@ -576,8 +576,8 @@ namespace server5
                         dc.DrawRectangle(caplikace.brushprogressgreenbanneradd, null, new Rect(sx + width, p.Y + 1, addsvetla, 13));
                     else
                     {
-                        if (addsvetla <= width)
-                            dc.DrawRectangle(caplikace.brushprogressgreenbanneradd, null, new Rect(sx + width - addsvetla, p.Y + 1, Math.Abs(addsvetla), 13));
+                        if (-addsvetla <= width)
+                            dc.DrawRectangle(caplikace.brushprogressgreenbanneradd, null, new Rect(sx + width + addsvetla, p.Y + 1, Math.Abs(addsvetla), 13));
                     }
                     druh.kresli(dc, hrac, Jmeno_komplet_get, position, rotacex);
                     if (Unhappy_get > Happy_get)

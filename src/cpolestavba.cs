@@ -152,11 +152,12 @@ namespace server5
         private mujarraylist apole = new mujarraylist();
 
         /// <summary>
-        /// sklad exists only when the constructor's type had storage; switching to a storage type
-        /// from one without it reaches a null sklad.
+        /// Switching to a type with storage sets its capacity; a building that had none gets its
+        /// store placed as the constructor places it.
         /// </summary>
         public cdruhstavba Druh { set { 
             druh=value;
+        if (druh.sklad > 0 && sklad == null) sklad = druh.sklad < 20 ? new csklad(((cpole)apole[0]).pos.X + 14, ((cpole)apole[0]).pos.Y + 10, druh.sklad, TypSklad.Small) : new csklad(((cpole)apole[0]).pos.X + 15, ((cpole)apole[0]).pos.Y + 7, druh.sklad, TypSklad.Big);
         if (druh.sklad > 0) sklad.kapacita = druh.sklad;
         } }
 

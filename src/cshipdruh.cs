@@ -403,6 +403,8 @@ namespace server5
             }
 
             colony = false;
+            constructor = false;
+            tradeship = false;
 
             attack = 0;
             // Range is set from Hull, so it depends on the module count at this moment.
@@ -438,7 +440,7 @@ namespace server5
                 if (mc.jmeno == caplikace.CMODULTRANSPORT) transport += mc.Bonus;
 
                 // Special modules override the size-chosen class; when several are present the
-                // last in the list wins. The flags here are only ever set to true, never cleared.
+                // last in the list wins. The flags are cleared above and set again here.
                 if (mc.jmeno == caplikace.CMODULSHIPSTORAGE)
                 {
                     tradeship = true;

@@ -31,7 +31,7 @@ namespace server5
             if (obr.Height <= 35)
                 obr.Height = obr.Height + 0.05;
 
-            double left = obr.Margin.Left - 0.5;
+            double left = obr.Margin.Left;
 
             if (obr.Margin.Left<landingx)
                 { 

@@ -101,7 +101,9 @@ namespace server5 {
             nactipoprepocitani(speed, attack_range, amodul);
 
        
+            dc.PushTransform(new TranslateTransform(x, y));
             dc.DrawGeometry(Brushes.LightGreen , pengreen2, nutilitywpf2D.cutilitywpf2D.geometrystream(apoint));
+            dc.Pop();
             int delkaarmour = 0;
             int numeweapon = 0;
             int armourcount = 0;

@@ -55,9 +55,7 @@ namespace server5
                             {
                                 caplikace.mapa.aplanet.Add(new cplanet(index, jmeno + "01", (cdruhplanet)caplikace.mapa.adruhplanet.najdi("Rocky"), this, null, false, 10, "Gold", -270));
                                 caplikace.mapa.aplanet.Add(new cplanet(index, jmeno + "02", (cdruhplanet)caplikace.mapa.adruhplanet.najdi("GasIV"), this, null, false, 25, "", 310));
-                                // This third planet reuses the suffix "01", so its name duplicates
-                                // the first planet's.
-                                if (druh.index==0) caplikace.mapa.aplanet.Add(new cplanet(index, jmeno + "01", (cdruhplanet)caplikace.mapa.adruhplanet.najdi("Earthly"), this, null, false, 10, "Water", 140));
+                                if (druh.index==0) caplikace.mapa.aplanet.Add(new cplanet(index, jmeno + "03", (cdruhplanet)caplikace.mapa.adruhplanet.najdi("Earthly"), this, null, false, 10, "Water", 140));
                             }
                             else                        
                             {

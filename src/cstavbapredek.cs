@@ -102,9 +102,8 @@ namespace server5
         /// <returns></returns>
         public int turns(int produkce)
         {
-            // Always adds a turn, so an exact multiple counts one extra, e.g. 30 left at 10 gives
-            // 4, not 3.
-            return (druh.Narocnost - stav) / produkce + 1;
+            // Rounds up, e.g. 30 left at 10 gives 3 and 31 left gives 4.
+            return (druh.Narocnost - stav + produkce - 1) / produkce;
         }
 
         /// <summary>

@@ -102,9 +102,8 @@ namespace server5
         }
 
         /// <summary>
-        /// Returns the item after the named one, wrapping to the first; an unknown name also yields
-        /// the first. With a single item whose name does not match, null is returned only if the
-        /// list is empty.
+        /// Returns the item after the named one, wrapping to the first, also in a list of one; an
+        /// unknown name also yields the first. An empty list gives null.
         /// </summary>
         public object next(string jmeno)
         {
@@ -122,7 +121,7 @@ namespace server5
                     found = true;
                 }
             }
-            if (this.Count > 1 && pom == null)
+            if (this.Count > 0 && pom == null)
             {
                 pom = (cbase)this[0];
                 found = true;

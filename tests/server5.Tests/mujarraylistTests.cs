@@ -33,6 +33,7 @@ namespace server5.Tests
             Assert.Equal("o1", ((cbase)l.next("o0")).jmeno);
             Assert.Equal("o0", ((cbase)l.next("o2")).jmeno);
             Assert.Equal("o0", ((cbase)l.next("unknown")).jmeno);
+            Assert.Equal("o0", ((cbase)seznam(0).next("o0")).jmeno);
             Assert.Null(new mujarraylist().next("o0"));
         }
 
