@@ -13,7 +13,7 @@ namespace server5
     {
         /// <summary>
         /// Dialog showing a title and a description text; the game's turn timer stays paused from
-        /// construction until the close label is clicked.
+        /// construction until the window is closed.
         /// </summary>
         public Finfobox(string jmeno,string text)
         {
@@ -23,19 +23,20 @@ namespace server5
             Title = jmeno;
             textpopis.Text = text;
             caplikace.lokalizace(mLclose);
-            // Pausing happens last, after the text is set; only the close label's handler restarts
-            // the timer.
+            // Pausing happens last, after the text is set; Window_Closed restarts the timer,
+            // whichever way the window is closed.
             caplikace.tahspeedstop();
         }
 
-        /// <summary>
-        /// Timer restarts before Close so the turn clock resumes even as the window goes away.
-        /// </summary>
         private void mLclose_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // zavre se okno this
-            caplikace.tahspeedstart();
             this.Close();
+        }
+
+        private void Window_Closed(object sender, System.EventArgs e)
+        {
+            caplikace.tahspeedstart();
         }
     }
 }

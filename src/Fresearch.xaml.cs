@@ -45,8 +45,7 @@ namespace server5
                 this.sciencecalc = sciencecalc;
                 jmeno = tech.jmeno;
                 index = tech.index;
-                // Compared against Aktualnihrac while the choice below is written to Humanhrac.
-                if (caplikace.Aktualnihrac.Iactualscience == tech.index) currentresearch = true; 
+                if (caplikace.Humanhrac.Iactualscience == tech.index) currentresearch = true; 
                 else currentresearch = false;
             }
         }

@@ -77,10 +77,8 @@ namespace server5
                 foreach (cship s in fleet.aship)
                 {
                     if (s.druh.constructor) listconstructor.Items.Add(s.jmeno);
-                    // The first ship in the fleet is selected even if it is not a constructor;
-                    // then the list holds nothing matching it, or the first constructor's name
-                    // when that ship is one.
-                    if (nastavodkaz)
+                    // The first constructor in the fleet is selected.
+                    if (nastavodkaz && s.druh.constructor)
                     {
                         (listconstructor as ListBox).SelectedItem = (s.jmeno);
                         nastavodkaz = false;

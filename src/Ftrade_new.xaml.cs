@@ -112,9 +112,8 @@ namespace server5 {
                 this.comboplanetsfrom.ItemsSource = planetastationlist;
                 comboplanetsfrom.SelectedIndex = indexpresunuplanet;
                 this.comboplanetsto.ItemsSource = planetastationlist;
-                // The target defaults to the entry after the source; when the source is the last
-                // entry this index is out of range and nothing gets selected.
-                comboplanetsto.SelectedIndex = indexpresunuplanet + 1;
+                // The target defaults to the entry after the source, wrapping to the first.
+                comboplanetsto.SelectedIndex = (indexpresunuplanet + 1) % planetastationlist.Count;
             }
             /* nakladaci surovina */
             combosurovina.ItemsSource = caplikace.asurovinadruh;

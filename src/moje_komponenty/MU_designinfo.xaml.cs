@@ -42,11 +42,13 @@ namespace server5.moje_komponenty {
             listView1.ItemsSource = shipdruh.listmodul();
             listView1.Items.Refresh();
             // Space stations get no name label; the label is hidden and its content left as it
-            // was.
+            // was, and shown again for a ship.
             if(shipdruh.trida.Spacestation)
                 ljmeno.Visibility = Visibility.Hidden;
-            else
+            else {
+                ljmeno.Visibility = Visibility.Visible;
                 ljmeno.Content = shipdruh.jmeno;
+            }
             nacti();
         }
 

@@ -43,6 +43,7 @@ namespace server5.moje_komponenty
 
         private void nactibase(cdruhstavba stavba, cplanet planeta)
         {
+            shipdruh = null;
             surovinadruh = planeta.Surovinadruh_obr_get;
             ljmeno.Content = stavba.jmeno;
             textBlockpoznamka.Text = stavba.popis;
@@ -50,23 +51,24 @@ namespace server5.moje_komponenty
         }
 
         /// <summary>
-        /// Loads a building type that has not been placed yet. The completion value keeps its
-        /// earlier value, which is 0 on a new control.
+        /// Loads a building type that has not been placed yet, so nothing of it is complete.
         /// </summary>
         public void nacti(cdruhstavba stavba, cplanet planeta)
         {
             this.stavba = stavba;
+            complete = 0;
             nactibase(stavba, planeta);
             turns = stavba.turns(planeta.produkce());
             kresli();
         }
 
         /// <summary>
-        /// Only the name, description and ship drawing are set. Building fields are left unchanged.
+        /// Only the name, description and ship drawing are set; no building is drawn with it.
         /// </summary>
         public void nacti(cshipdruh shipdruh)
         {
             this.shipdruh = shipdruh;
+            stavba = null;
             ljmeno.Content = shipdruh.jmeno;
             textBlockpoznamka.Text = shipdruh.trida.popis;
             
@@ -84,8 +86,7 @@ namespace server5.moje_komponenty
             using (System.Windows.Media.DrawingContext dc = render.dvisual.RenderOpen())
             {
                 dc.DrawImage(obrformsablona, new Rect(0, 0, obrformsablona.Width, obrformsablona.Height));
-                // Both branches can draw if one instance has been loaded with a building and then
-                // with a ship, because neither field is ever cleared.
+                // Each nacti clears the other field, so only the last loaded thing is drawn.
                 if (stavba != null)
                     stavba.kresli_info(dc, 180, 30, surovinadruh, turns, complete,foodbonus);
                 if (shipdruh != null)

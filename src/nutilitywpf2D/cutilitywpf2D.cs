@@ -30,6 +30,7 @@ namespace nutilitywpf2D
             // the bitmap no longer reads from the stream.
             loadedBitmap.CacheOption = BitmapCacheOption.OnLoad;
             loadedBitmap.EndInit();
+            loadFile.Close();
             return loadedBitmap;
         }
         /// <summary>
@@ -74,10 +75,12 @@ namespace nutilitywpf2D
                 BitmapEncoder enc = new BmpBitmapEncoder();
                 enc.Frames.Add(BitmapFrame.Create(bitmapsource));
                 enc.Save(outStream);
+                outStream.Position = 0;
 
                 BitmapImage bitmap = new BitmapImage();
                 bitmap.BeginInit();
                 bitmap.StreamSource = outStream;
+                bitmap.CacheOption = BitmapCacheOption.OnLoad;
                 bitmap.EndInit();
                 return bitmap;
             }
