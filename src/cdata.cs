@@ -14,13 +14,14 @@ namespace server5
         public static FbConnection con;
 
         /// <summary>
-        /// Creates con, so it must run before any other helper. Returns true only if Open
-        /// succeeded, and closes the connection either way.
+        /// Creates con from the "zenvolio" connection string in App.config, so it must run before
+        /// any other helper. Returns true only if Open succeeded, and closes the connection either
+        /// way.
         /// </summary>
         public static bool login()
         {
             bool r = true;
-            con = new FbConnection("User=SYSDBA;Password=<password>;Database=zenvolio;DataSource=10.0.0.8;Port=3050;Dialect=3;Charset=utf8;");
+            con = new FbConnection(System.Configuration.ConfigurationManager.ConnectionStrings["zenvolio"].ConnectionString);
 
             try
             {
@@ -64,7 +65,6 @@ namespace server5
             con.Open();
 
             FbCommand loginUser = new FbCommand(sqltxt, con);
-            MessageBox.Show("SQL Error " + sqltxt);//jestli dam MessageBox soucasne s open data readerem to nemuze byt
             FbDataReader reader = loginUser.ExecuteReader();
             return reader;
         }
@@ -73,7 +73,7 @@ namespace server5
         public static string sqlkursor2(string sqltxt)
         {
             // Returns the first column of the last row read. It returns an empty string when there
-            // are no rows or when anything throws.
+            // are no rows, or after showing the error when anything throws.
             string r = "";
             try
             {
@@ -81,7 +81,6 @@ namespace server5
                 con.Open();
 
                 FbCommand loginUser = new FbCommand(sqltxt, con);
-                MessageBox.Show("SQL Error " + sqltxt);
                 FbDataReader reader = loginUser.ExecuteReader();
                 while (reader.Read())
                 {
@@ -91,7 +90,11 @@ namespace server5
 
                 con.Close();
             }
-            catch { }
+            catch
+            {
+                con.Close();
+                MessageBox.Show("SQL Error " + sqltxt);
+            }
             return r;
         }
         public static string sqlstoredprocedur(string sqltxt)
@@ -106,8 +109,14 @@ namespace server5
             loginUser.Parameters.Add(myParameter);
 
             con.Open();
-            loginUser.ExecuteNonQuery();
-            con.Close();
+            try
+            {
+                loginUser.ExecuteNonQuery();
+            }
+            finally
+            {
+                con.Close();
+            }
             return myParameter.Value.ToString();
         }
         /// <summary>
@@ -115,20 +124,20 @@ namespace server5
         /// </summary>
         public static bool transakce(params string[] sqlcomm)
         {
-            // All commands run in one transaction. If the commit fails, it is rolled back and
-            // false is returned.
+            // All commands run in one transaction. If a command or the commit fails, it is rolled
+            // back and false is returned.
             con.Open();
             FbTransaction xact = con.BeginTransaction();
             FbCommand cmd = con.CreateCommand();
 
-            for (int i = 0; i < sqlcomm.Length; i++)
-            {
-                cmd.CommandText = sqlcomm[i];
-                cmd.Transaction = xact;
-                cmd.ExecuteNonQuery();
-            }
             try
             {
+                for (int i = 0; i < sqlcomm.Length; i++)
+                {
+                    cmd.CommandText = sqlcomm[i];
+                    cmd.Transaction = xact;
+                    cmd.ExecuteNonQuery();
+                }
                 xact.Commit();
                 con.Close();
                 return true;
