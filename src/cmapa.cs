@@ -54,13 +54,7 @@ namespace server5
             radarokno = new cradar(fhlavni.Width, fhlavni.Height, 7000, 10000);
             rendertarget = new crendertarget(fhlavni.Width, fhlavni.Height);
             rendertargetradar = new crendertarget(fhlavni.Width, fhlavni.Height);
-            System.IO.FileStream fs = new System.IO.FileStream("obr/space_obrback.png", System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            obrbackground = new BitmapImage();            
-            obrbackground.BeginInit();
-            obrbackground.StreamSource = fs;
-            obrbackground.CacheOption = BitmapCacheOption.OnLoad;
-            obrbackground.EndInit();
-            fs.Close();
+            obrbackground = cutilitywpf2D.nactibitmapimage("space_obrback.png");
             position = new Vector(0, 0);
             this.Aktualniobjekt = null;
             timerposunmapy.Interval = TimeSpan.FromMilliseconds(14);
