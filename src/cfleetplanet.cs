@@ -309,8 +309,7 @@ namespace server5
         }
         /// <summary>
         /// Ellipse test with half-axes radarrange and 0.45 × radarrange between centre positions. A
-        /// radar of 0 divides by zero,
-        /// which yields infinity or NaN and fails the test.
+        /// radar of 0 divides by zero, which yields infinity or NaN and fails the test.
         /// </summary>
         private bool vzdalenostelipsa(cgmapobject o, long radarrange)
         {
