@@ -3,8 +3,6 @@ namespace server5
     using FirebirdSql.Data.FirebirdClient;
     using nutilitywpf2D;
     using System;
-    using System.Collections;
-    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;
@@ -20,9 +18,9 @@ namespace server5
         {
             this.j = druh;
             base.hrac = hrac;
-            foreach (csurovinadruh citeldruh in caplikace.asurovinadruh)
+            foreach (csurovinadruh surovinadruh in caplikace.asurovinadruh)
             {
-                base.asurovina.Add(new csurovina(citeldruh.index, citeldruh.jmeno, this));
+                base.asurovina.Add(new csurovina(surovinadruh.index, surovinadruh.jmeno, this));
             }
         }
 
@@ -56,8 +54,8 @@ namespace server5
         public void addmodul(string modul, int level = 0)
         {
             int index = ((cship) base.aship[0]).druh.index;
-            cshipdruh citeldruh = base.Hrac.shipdruh(caplikace.CSPACESTATION + " " + index.ToString());
-            citeldruh.addmodul(modul, level);
+            cshipdruh shipdruh = base.Hrac.shipdruh(caplikace.CSPACESTATION + " " + index.ToString());
+            shipdruh.addmodul(modul, level);
             if (modul == caplikace.CMODULTRADEPORT)
             {
                 this.j = (cdruhfleet) caplikace.adruhfleet.najdi("fleet_spacestationtrade");
@@ -71,23 +69,23 @@ namespace server5
             {
                 double x = f.ActualWidth - 190.0;
                 double y = f.ActualHeight - 320.0;
-                cutilitywpf2D.kreslitext(dc, x, y, this.jmeno, 0xc, Brushes.Yellow);
+                cutilitywpf2D.kreslitext(dc, x, y, this.jmeno, 12, Brushes.Yellow);
                 y += 15.0;
-                cutilitywpf2D.kreslitext(dc, x, y, base.Hrac.civilizaceget, 0xb, base.Hrac.Civilizace_barva_get);
+                cutilitywpf2D.kreslitext(dc, x, y, base.Hrac.civilizaceget, 11, base.Hrac.Civilizace_barva_get);
                 if (this.Idciv == caplikace.Aktualnihrac.index)
                 {
                     if (this.TradePort)
                     {
                         y += 15.0;
-                        cutilitywpf2D.kreslitext(dc, x, y, "Trade port ", 0xb, Brushes.Gold);
+                        cutilitywpf2D.kreslitext(dc, x, y, "Trade port ", 11, Brushes.Gold);
                     }
                     // The hangar lines show only when the station has fighter capacity above zero.
                     if (this.kapacitafighter() > 0)
                     {
                         y += 15.0;
-                        cutilitywpf2D.kreslitext(dc, x, y, "Hangar ", 0xb, Brushes.Gold);
+                        cutilitywpf2D.kreslitext(dc, x, y, "Hangar ", 11, Brushes.Gold);
                         y += 15.0;
-                        cutilitywpf2D.kreslitext(dc, x, y, "Fighter: " + this.pocet(new TypStroje[] { TypStroje.Fighter }), 0xb, Brushes.Goldenrod);
+                        cutilitywpf2D.kreslitext(dc, x, y, "Fighter: " + this.pocet(new TypStroje[] { TypStroje.Fighter }), 11, Brushes.Goldenrod);
                     }
                 }
             }
@@ -106,8 +104,7 @@ namespace server5
 
         public override bool click(Vector mousepos)
         {
-            bool flag = base.click(mousepos);
-            return flag;
+            return base.click(mousepos);
         }
 
         protected override void clickcontextitem(object sender, RoutedEventArgs e)
@@ -160,10 +157,10 @@ namespace server5
             cpanelpas.kreslipasobrzasebou(x, y, dc, 12, caplikace.obrship_g, caplikace.obrship_w, this.pocet(new TypStroje[] { TypStroje.Ship }), caplikace.Aktualnihrac.sciencelevel(caplikace.CTECHFLEETSIZE));
             // Free hangar places; the red strip is drawn only when more fighters are docked than
             // fit.
-            int num = this.kapacitafighter() - this.pocet(new TypStroje[] { TypStroje.Fighter });
-            if (num < 0)
+            int volno = this.kapacitafighter() - this.pocet(new TypStroje[] { TypStroje.Fighter });
+            if (volno < 0)
             {
-                cpanelpas.kreslipasobrzasebou(f.listView1.Margin.Left + f.listView1.Width + 2.0, f.listView1.Margin.Top, dc, 5, caplikace.obrshipfighter_r, caplikace.obrshipfighter_r, num, num);
+                cpanelpas.kreslipasobrzasebou(f.listView1.Margin.Left + f.listView1.Width + 2.0, f.listView1.Margin.Top, dc, 5, caplikace.obrshipfighter_r, caplikace.obrshipfighter_r, volno, volno);
             }
             if (fp is cfleet)
             {
@@ -199,10 +196,8 @@ namespace server5
         {
             this.skladspoctikapacitu();
             int veplne = base.skladkapacita;
-            IEnumerator enumerator = base.asurovina.GetEnumerator();
-            while (enumerator.MoveNext())
+            foreach (csurovina current in base.asurovina)
             {
-                csurovina current = (csurovina) enumerator.Current;
                 current.prepocitej(0, 0);
                 if (tah)
                 {
@@ -258,16 +253,16 @@ namespace server5
         {
             get
             {
-                bool flag = false;
+                bool port = false;
                 foreach (cship ship in base.aship)
                 {
                     if (ship.druh.trida.Spacestation)
                     {
-                        flag = ship.druh.TradePort;
+                        port = ship.druh.TradePort;
                         break;
                     }
                 }
-                return flag;
+                return port;
             }
         }
     }

@@ -2,7 +2,6 @@ namespace server5
 {
     using nutilitywpf2D;
     using System;
-    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media;
@@ -36,9 +35,9 @@ namespace server5
             {
                 double x = f.ActualWidth - 190.0;
                 double y = f.ActualHeight - 320.0;
-                cutilitywpf2D.kreslitext(dc, x, y, this.jmeno, 0xc, Brushes.Yellow);
+                cutilitywpf2D.kreslitext(dc, x, y, this.jmeno, 12, Brushes.Yellow);
                 y += 15.0;
-                cutilitywpf2D.kreslitext(dc, x, y, "Traders Guild", 0xb, base.Hrac.Civilizace_barva_get);
+                cutilitywpf2D.kreslitext(dc, x, y, "Traders Guild", 11, base.Hrac.Civilizace_barva_get);
                 // Route and cargo are shown only when the unloading point belongs to the current
                 // player.
                 if (this.vykladka.Hrac.index == caplikace.Aktualnihrac.index)
@@ -114,30 +113,30 @@ namespace server5
         /// </summary>
         public bool nakladkavykladka(cfleetplanet planstat)
         {
-            bool flag = false;
+            bool konec = false;
             if (planstat is cplanet)
             {
                 if (this.nakladka.Index == planstat.Index)
                 {
-                    flag = true;
+                    konec = true;
                 }
                 if (this.vykladka.Index == planstat.Index)
                 {
-                    flag = true;
+                    konec = true;
                 }
             }
             if (planstat is cspacestation)
             {
                 if (this.nakladka.Index == planstat.Index)
                 {
-                    flag = true;
+                    konec = true;
                 }
                 if (this.vykladka.Index == planstat.Index)
                 {
-                    flag = true;
+                    konec = true;
                 }
             }
-            return flag;
+            return konec;
         }
 
         public override void kresli(DrawingContext dc, Vector pos)
@@ -185,8 +184,7 @@ namespace server5
             // nine chance.
             if (caplikace.Tahrok > 30)
             {
-                bool flag = base.radartestmimodosahu();
-                if (flag && ((((caplikace.Tahrok + base.index) % 4) == 0) && (new Random().Next(1, 10) == 7)))
+                if (base.radartestmimodosahu() && ((caplikace.Tahrok + base.index) % 4 == 0) && (new Random().Next(1, 10) == 7))
                 {
                     // The pirate fleet is spawned 13 units right of and 13 units above the trader
                     // (+25 - 12, -25 + 12). Clearing aship leaves the trader with no ships.
@@ -208,7 +206,7 @@ namespace server5
         {
             get
             {
-                return Convert.ToInt32((double) (((double) this.nakladka.vzdalenost(this.vykladka)) / 10.0));
+                return Convert.ToInt32(this.nakladka.vzdalenost(this.vykladka) / 10.0);
             }
         }
     }
