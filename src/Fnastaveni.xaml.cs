@@ -2,14 +2,11 @@ namespace server5
 {
     using nutilitywpf2D;
     using Microsoft.Win32;
-    using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.IO;
-    using System.Runtime.CompilerServices;
     using System.Windows;
-    using System.Windows.Markup;
 
-    public partial class Fnastaveni : Window, IComponentConnector
+    public partial class Fnastaveni : Window
     {
         /// <summary>
         /// The checkbox is set after InitializeComponent, so its Checked handler fires and redraws
@@ -54,10 +51,9 @@ namespace server5
                 DefaultExt = "*.mp3,*.wav",
                 Filter = "Music files|*.mp3;*.wav"
             };
-            bool? nullable = dialog.ShowDialog();
             // ShowDialog returns null or false when the dialog is cancelled; only true loads a
             // song.
-            if (nullable.GetValueOrDefault() & nullable.HasValue)
+            if (dialog.ShowDialog() == true)
             {
                 caplikace.prehravac.newsong(dialog.FileName);
                 this.texthudba.Text = caplikace.prehravac.Jmenopisne;

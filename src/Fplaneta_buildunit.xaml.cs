@@ -1,14 +1,11 @@
 namespace server5
 {
     using server5.moje_komponenty;
-    using System.CodeDom.Compiler;
-    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using System.Windows.Markup;
 
-    public partial class Fplaneta_buildunit : Window, IComponentConnector
+    public partial class Fplaneta_buildunit : Window
     {
         private cplanet planeta = null;
         private cshipdruh shipdruh = null;

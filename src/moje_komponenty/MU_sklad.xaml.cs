@@ -3,16 +3,13 @@ namespace server5.moje_komponenty
     using server5;
     using Microsoft.Win32;
     using System;
-    using System.Collections;
     using System.ComponentModel;
-    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Data;
     using System.Windows.Input;
-    using System.Windows.Markup;
 
-    public partial class MU_sklad : UserControl, IComponentConnector, IStyleConnector
+    public partial class MU_sklad : UserControl
     {
         private cfleetplanet planeta;
 
@@ -34,22 +31,22 @@ namespace server5.moje_komponenty
         }
 
         /// <summary>
-        /// The Tag holds the resource index, which picks the row's resource. citeldruh stays null
+        /// The Tag holds the resource index, which picks the row's resource. surovina stays null
         /// if no index matches, and the list is refreshed because the trade dialog may change
         /// amounts.
         /// </summary>
         private void textbl_newtrade_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            csurovina citeldruh = null;
-            foreach (csurovina current in (IEnumerable) this.listView_surovina.Items)
+            csurovina surovina = null;
+            foreach (csurovina current in this.listView_surovina.Items)
             {
                 if (current.index == Convert.ToInt32(((TextBlock) sender).Tag))
                 {
-                    citeldruh = current;
+                    surovina = current;
                     break;
                 }
             }
-            new Ftrade_manage(this.planeta, citeldruh).ShowDialog();
+            new Ftrade_manage(this.planeta, surovina).ShowDialog();
             this.refreshlistview();
         }
     }

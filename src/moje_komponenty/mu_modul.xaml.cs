@@ -2,15 +2,12 @@ namespace server5.moje_komponenty
 {
     using server5;
     using System;
-    using System.CodeDom.Compiler;
-    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using System.Windows.Markup;
     using System.Windows.Media;
 
-    public partial class MU_modul : UserControl, IComponentConnector
+    public partial class MU_modul : UserControl
     {
         private Fspacestation fs;
         private Fworkshop fw;
@@ -48,11 +45,11 @@ namespace server5.moje_komponenty
             this.fw = fw;
             this.fs = fs;
             this.moduldruh = moduldruh;
-            ctech citeldruh = (ctech) caplikace.Aktualnihrac.atech.najdi(moduldruh.jmeno);
+            ctech tech = (ctech) caplikace.Aktualnihrac.atech.najdi(moduldruh.jmeno);
             this.maxlevel = 0;
-            if (citeldruh != null)
+            if (tech != null)
             {
-                this.maxlevel = citeldruh.level - 1;
+                this.maxlevel = tech.level - 1;
             }
             this.ljmeno.Content = moduldruh.jmeno;
             this.textBlockpoznamka.Text = moduldruh.popis;
