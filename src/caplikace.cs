@@ -455,7 +455,7 @@ namespace server5
         public static void kreslipanel(System.Windows.Media.DrawingContext dc, Fhlavni fhlavni)
         {
             dc.DrawRectangle(caplikace.brushpanelalfa, null, new Rect(0, 0, fhlavni.image_mapa.Width, 27)); // 27K =19+2*4
-            cutilitywpf2D.kreslitext(dc, fhlavni.textlog.Margin.Left - 86, 5, Tah, CTAHDELIMITER, System.Windows.Media.Brushes.White);
+            cutilitywpf2D.kreslitext(dc, fhlavni.textlog.Margin.Left - 86, 5, Tah, 12, System.Windows.Media.Brushes.White);
             Humanhrac.kreslipanel(dc, fhlavni);
         }
 

@@ -254,7 +254,7 @@ namespace server5 {
 				if (colonyshipnearlanet() != null) contextmenu.Items.Add(contextitem("mcolonize", "Colonize " + nearplanethabitable().jmeno, Brushes.LimeGreen)); else contextmenu.Items.Add(contextitem("mcolonize", "Colonize", caplikace.brushcontext));
 			}
 			if (constructorinfleet() != null) {
-				if (constructionstationrange() >= 100) contextmenu.Items.Add(contextitem("mstationconstruct", "Construct spacestation", Brushes.LimeGreen)); else contextmenu.Items.Add(contextitem("mstationconstruct", "Construct spacestation", caplikace.brushcontext));
+				if (constructionstationrange() >= caplikace.CRANGESPACESTATIONMIN) contextmenu.Items.Add(contextitem("mstationconstruct", "Construct spacestation", Brushes.LimeGreen)); else contextmenu.Items.Add(contextitem("mstationconstruct", "Construct spacestation", caplikace.brushcontext));
 				if (constructionupgradeinrange() != null) contextmenu.Items.Add(contextitem("mstationupgrade", "Upgrade spacestation " + constructionupgradeinrange().jmeno, Brushes.LimeGreen)); else contextmenu.Items.Add(contextitem("mstationupgrade", "Upgrade spacestation", caplikace.brushcontext));
 
 			}
@@ -410,7 +410,7 @@ namespace server5 {
 			double r = constructionstationrange();
 			// Building needs at least 100 from every object; the constructor ship is used up by
 			// the build.
-			if (r >= 100) {
+			if (r >= caplikace.CRANGESPACESTATIONMIN) {
 				r = 0;
 				cship constructorship = constructorinfleet();
 				if (constructorship != null) {
@@ -672,7 +672,7 @@ namespace server5 {
 					}
 					else f.textBcolonize.Visibility = System.Windows.Visibility.Hidden;
 					if (!z) if (this.constructorinfleet() != null) {
-						if (this.constructionstationrange() >= 100) {
+						if (this.constructionstationrange() >= caplikace.CRANGESPACESTATIONMIN) {
 							f.textBcolonize.Visibility = System.Windows.Visibility.Visible;
 							f.textBcolonize.Text = "Construct spacestation";
 							z = true;

@@ -501,7 +501,7 @@ namespace server5
         }
         void script_scorpion()
         {
-            if (caplikace.Tahrok == 5)
+            if (caplikace.Tahrok == caplikace.CTAHSCORPION)
             {
                 Freport frep = new Freport(TypZprava.Scorpion_help);
                 frep.ShowDialog();
@@ -518,7 +518,7 @@ namespace server5
         {
             bool ret = false;
             if (scorpion_first)
-                if (caplikace.Tahrok > 5)
+                if (caplikace.Tahrok > caplikace.CTAHSCORPION)
                 {
                     cstar s;
                     s = (cstar)caplikace.mapa.astar.najdi("Alfa");

@@ -51,7 +51,7 @@ namespace server5
         public cmapa(Fhlavni fhlavni)
         {                      
             this.fhlavni = fhlavni;
-            radarokno = new cradar(fhlavni.Width, fhlavni.Height, 7000, 10000);
+            radarokno = new cradar(fhlavni.Width, fhlavni.Height, caplikace.CMAPAMAXDELKA, caplikace.CMAPAMAXSIRKA);
             rendertarget = new crendertarget(fhlavni.Width, fhlavni.Height);
             rendertargetradar = new crendertarget(fhlavni.Width, fhlavni.Height);
             obrbackground = cutilitywpf2D.nactibitmapimage("space_obrback.png");
@@ -98,8 +98,8 @@ namespace server5
         {
             if (position.X < 0) position.X = 0;
             if (position.Y < 0) position.Y = 0;
-            if (position.X > 7000-fhlavni.image_mapa.Width) position.X = (7000-fhlavni.image_mapa.Width);
-            if (position.Y > 10000-fhlavni.image_mapa.Height) position.Y = (10000-fhlavni.image_mapa.Height);
+            if (position.X > caplikace.CMAPAMAXDELKA-fhlavni.image_mapa.Width) position.X = (caplikace.CMAPAMAXDELKA-fhlavni.image_mapa.Width);
+            if (position.Y > caplikace.CMAPAMAXSIRKA-fhlavni.image_mapa.Height) position.Y = (caplikace.CMAPAMAXSIRKA-fhlavni.image_mapa.Height);
             RenderTargetBitmap img=this.kresliradar();
             BitmapSource alphaimg=cutilitywpf2D.imagealpha(img,50);
             using (DrawingContext dc=this.rendertarget.dvisual .RenderOpen())

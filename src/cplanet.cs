@@ -108,7 +108,7 @@ namespace server5
             get
             {
                 int t = druh.terraform;
-                if (zona_zivota) t += 20;//bonus za planetu v obyvatelné zoně
+                if (zona_zivota) t += caplikace.CLIFEZONETERRABONUS;//bonus za planetu v obyvatelné zoně
                 t += terenmapa.vypocet(TypParametru.Terraform, this) - Terraform_prelidneni;
                 if (t > 100) t = 100;
                 if (t < 0) t = 0;
@@ -277,7 +277,7 @@ namespace server5
                 if (h3 < 0) h3 = 0;
                 //rostliny tráva atd.
                 int h4 = Terraform_happy_get;
-                return 5 + h2 + h3 + h4;
+                return caplikace.CHAPPYZAKLAD + h2 + h3 + h4;
             }
         }
         /// <summary>
@@ -1136,7 +1136,7 @@ namespace server5
             ad.Add(d);
             if (zona_zivota)
             {
-                d = new cdruh(20, "Planet in habitable zone (planet is at a suitable distance from her star)", caplikace.obrterraform);
+                d = new cdruh(caplikace.CLIFEZONETERRABONUS, "Planet in habitable zone (planet is at a suitable distance from her star)", caplikace.obrterraform);
                 ad.Add(d);
             }
             int r = Math.Abs(terenmapa.vypocet(TypParametru.Terraform_plus, this));
@@ -1162,7 +1162,7 @@ namespace server5
         public void infohappy()
         {
             mujarraylist ad = new mujarraylist();
-            cdruh d = new cdruh(5, "General happines", caplikace.obrhappy);
+            cdruh d = new cdruh(caplikace.CHAPPYZAKLAD, "General happines", caplikace.obrhappy);
             ad.Add(d);
             if (Happy_vzdalenost_get > 0)
             {
