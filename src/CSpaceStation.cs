@@ -196,12 +196,12 @@ namespace server5
         {
             this.skladspoctikapacitu();
             int veplne = base.skladkapacita;
-            foreach (csurovina current in base.asurovina)
+            foreach (csurovina surovina in base.asurovina)
             {
-                current.prepocitej(0, 0);
+                surovina.prepocitej(0, 0);
                 if (tah)
                 {
-                    veplne = current.tah(veplne);
+                    veplne = surovina.tah(veplne);
                 }
             }
         }
