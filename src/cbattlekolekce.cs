@@ -366,7 +366,7 @@ namespace server5
                 {
                     bool j = true;
                     cpolebattle pole;
-                    if ((object)e != null)
+                    if (e != null)
                     {
                         j = false;
                         foreach (object loop in apolecil)

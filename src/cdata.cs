@@ -65,8 +65,7 @@ namespace server5
             con.Open();
 
             FbCommand loginUser = new FbCommand(sqltxt, con);
-            FbDataReader reader = loginUser.ExecuteReader();
-            return reader;
+            return loginUser.ExecuteReader();
         }
 
         //vraci hodnotu nejakeho SQL prikazu

@@ -39,8 +39,7 @@ namespace server5
                 }
             }
            
-            cdruhfleet gdruhfleet = new cdruhfleet(index, jmeno, "",file,filetexture);
-           return gdruhfleet;
+            return new cdruhfleet(index, jmeno, "",file,filetexture);
         }
         
         public Point kresli(DrawingContext dc, string ljmeno, Vector pos, bool rotx)

@@ -1247,8 +1247,7 @@ namespace server5
         
         private int foodproduction()//produkce potravin suma políček
         {            
-            int r = Convert.ToInt32(terenmapa.vypocet(TypParametru.Food, this));
-            return r;
+            return terenmapa.vypocet(TypParametru.Food, this);
         }
         private int foodadd()//přírůstek potravin
         {

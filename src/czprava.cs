@@ -61,8 +61,7 @@ namespace server5
                     }
                 }
             }
-            czprava pom = new czprava(index, jmeno, nazev, text);
-            return pom;
+            return new czprava(index, jmeno, nazev, text);
 
         }
 
